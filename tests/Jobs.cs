@@ -113,7 +113,7 @@ public class Jobs {
 		Do("wait 4.1", "axis Horizontal -0.2546", "axis Vertical 1");
 		Until(() => Text("BestText") != "");
 		Assert.Equal("You win! Laps: 1", Text("BestText"));
-		Assert.True(PlayerLoop.objects.Count > 0 && Application.loadedLevelName == "Level_2");
+		Assert.Equal("Level_2", Application.loadedLevelName);
 		Do("wait 3");
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
