@@ -247,10 +247,8 @@ public class Jobs {
 	public void CameraLookAtFacesItsTarget() {
 		Do("load Level_Hell", "wait 1");
 		Transform watcher = Find("Watcher").transform;
-		Assert.Equal(1, Vector3Dot((Find("FireBall").transform.position - watcher.position).normalized, watcher.forward), 3);
+		Assert.Equal(1, System.Numerics.Vector3.Dot((Find("FireBall").transform.position - watcher.position).normalized, watcher.forward), 3);
 	}
-
-	static float Vector3Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
 	[Fact]
 	public void TestBuildsAOneTriangleMesh() {
