@@ -64,7 +64,7 @@ public class AdsManager : MonoBehaviour {
 	}
 	
 	private void EnableAdMob(){
-		if(useAdMob){
+		if(useAdMob && !AdMobEnabled){
 			this.RequestBanner();
 			AdMobEnabled = true;
 		}
@@ -103,7 +103,7 @@ public class AdsManager : MonoBehaviour {
 		if(useAdBuddiz){
 			EnableAdbuddiz();
 		}
-		if(useAdMob){
+		if(useAdMob && adsEnabled){
 			EnableAdMob();
 		}
 	}
@@ -188,7 +188,10 @@ public class AdsManager : MonoBehaviour {
 		string adUnitId = "unexpected_platform";
 		#endif
 		
-		// Initialize an InterstitialAd.
+		// Initialize an InterstitialAd, destroying the one shown before.
+		if(this.interstitial != null){
+			this.interstitial.Destroy();
+		}
 		this.interstitial = new InterstitialAd(adUnitId);
 		
 		// Register for ad events.

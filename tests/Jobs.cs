@@ -199,7 +199,7 @@ public class Jobs {
 
 	[Fact]
 	public void AdsShowTheBannerAndInterstitialsOnTimerPauseAndLoads() {
-		Assert.Contains("HandleAdLoaded event received.", log.ToString());
+		Assert.Equal(1, log.ToString().Split("HandleAdLoaded").Length - 1);
 		Do("wait 31");
 		Assert.Contains("HandleInterstitialOpened", log.ToString());
 		Do("pause 1", "load Levels");
@@ -208,6 +208,10 @@ public class Jobs {
 		AdsManager.Instance.DisableAds();
 		Do("load Settings");
 		Assert.Equal(2, log.ToString().Split("HandleInterstitialOpened").Length - 1);
+		AdsManager.Instance = null;
+		PlayerLoop.Build(delegate { new GameObject("AdsOff").AddComponent<AdsManager>().showAds = false; });
+		Do("wait 0.1");
+		Assert.Equal(1, log.ToString().Split("HandleAdLoaded").Length - 1);
 	}
 
 	[Fact]
