@@ -31,17 +31,13 @@ public class BikeControl : MonoBehaviour {
 		Physics.Raycast(transform.position + transform.up * 5f - transform.forward,-transform.up,out hitb,30.0f,5);
 
 
-		float kk = 0;
-		kk = speed; 
-		
-
 		// Distance gaps tip the bike toward lower ground: right 2, left 1, speed 50, step 0.02
 		// gives 1 degree.
-		transform.rotation *= Quaternion.AngleAxis ( Time.fixedDeltaTime  * (hitr.distance - hitl.distance) * kk, Vector3.up);
-		transform.rotation *= Quaternion.AngleAxis (-Time.fixedDeltaTime  * (hitr.distance - hitl.distance) * kk, Vector3.forward);
+		transform.rotation *= Quaternion.AngleAxis ( Time.fixedDeltaTime  * (hitr.distance - hitl.distance) * speed, Vector3.up);
+		transform.rotation *= Quaternion.AngleAxis (-Time.fixedDeltaTime  * (hitr.distance - hitl.distance) * speed, Vector3.forward);
 
 
-		transform.rotation *= Quaternion.AngleAxis ( Time.fixedDeltaTime  * (hitf.distance - hitb.distance) * kk,  Vector3.right);
+		transform.rotation *= Quaternion.AngleAxis ( Time.fixedDeltaTime  * (hitf.distance - hitb.distance) * speed,  Vector3.right);
 
 		if(Physics.Raycast(transform.position + transform.up * 3f, -transform.up, out hit, 30.0f, 5))
 		{
@@ -84,7 +80,7 @@ public class BikeControl : MonoBehaviour {
 			}else if(contact.otherCollider.name.Equals("track")){
 				
 			}else{
-				Transform spark = (Transform) Instantiate(sparks,contact.point,new Quaternion());
+				Instantiate(sparks,contact.point,new Quaternion());
 				colisions ++;
 				// Only the first crash ends the race and slows time to 5%.
 				if(colisions <= 1){
