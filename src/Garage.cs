@@ -24,7 +24,7 @@ public class Garage : MScene {
 		QualitySettings.shadowDistance = 20;
 		// The preview car floats in place instead of falling.
 		transform.FindChild ("car").GetComponent<Rigidbody> ().useGravity = false;
-		Transform car = BuildCar ();
+		BuildCar ();
 		getButton ("PlayBtn").onDown = delegate(MButton a) {
 			Application.LoadLevel ("Levels");
 		};
@@ -73,9 +73,6 @@ public class Garage : MScene {
 	}
 
 	Transform BuildCar() {
-		int f_model = cur_model;
-		int f_color = cur_color;
-
 		Vector3 p = transform.FindChild ("car").position;
 		Quaternion q = transform.FindChild ("car").rotation;
 
@@ -86,19 +83,19 @@ public class Garage : MScene {
 		}
 		Destroy (transform.FindChild ("car").gameObject);
 		Transform new_car = null;
-		if (f_model == 2) {
-			new_car = (Transform)Instantiate (car3_colors [f_color]);
-			selected_car = car3_colors [f_color];
+		if (cur_model == 2) {
+			new_car = (Transform)Instantiate (car3_colors [cur_color]);
+			selected_car = car3_colors [cur_color];
 		}
-		if (f_model == 1) {
-			new_car = (Transform)Instantiate (car2_colors [f_color]);
-			selected_car = car2_colors [f_color];
+		if (cur_model == 1) {
+			new_car = (Transform)Instantiate (car2_colors [cur_color]);
+			selected_car = car2_colors [cur_color];
 		}
 
 		// Any model index other than 1 or 2 falls back to the first model.
 		if (!new_car) {
-			new_car = (Transform)Instantiate (car1_colors [f_color]);
-			selected_car = car1_colors [f_color];
+			new_car = (Transform)Instantiate (car1_colors [cur_color]);
+			selected_car = car1_colors [cur_color];
 		}
 
 		if (new_car) {
